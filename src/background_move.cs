@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Parallax: each layer moves by a share of the camera offset, so "far" (0.9) trails the camera
+/// most and "near" (0.5) least.
+/// </summary>
+public class background_move : MonoBehaviour
+{
+		private Vector3 center;
+		private Vector3 different;
+		// Use this for initialization
+		void Start ()
+		{
+				center = Camera.main.transform.position;
+		}
+		
+		void FixedUpdate ()
+		{
+				// Offset from where the camera began; e.g. camera moved +10 in x gives different.x
+				// = -10, so "far" sits at x = 9.
+				different = center - Camera.main.transform.position;
+				if (name == "far") {
+						transform.position = new Vector3 (0, 0, 10) - different * 0.9f;
+				}
+				if (name == "mid") {
+						transform.position = new Vector3 (0, 0, 5) - different * 0.8f;
+				}
+				if (name == "near") {
+						transform.position = new Vector3 (0, 0, 2) - different * 0.5f;
+				}
+		}
+}

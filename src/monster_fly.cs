@@ -1,0 +1,61 @@
+using UnityEngine;
+
+/// <summary>
+/// Flying monster that heads straight at the player in 2D unless frozen.
+/// </summary>
+public class monster_fly : MonoBehaviour
+{
+		public float speed;
+		public float jumpHeight;
+		public Animator ani;
+		private player_controler player;
+		public GameObject grounded;
+		public bool isGrounded;
+		public float freeze;
+
+		private Vector2 different;
+		private int dir;
+		// Use this for initialization
+		void Start ()
+		{
+				player = FindObjectOfType<player_controler> ();
+				freeze = -1;
+		}
+	
+		// Update is called once per frame
+		void Update ()
+		{
+				// freeze counts down in seconds; negative means the monster is active.
+				if (freeze >= 0) {
+						freeze -= Time.deltaTime;
+				}
+				if (ani.enabled == false && freeze < 0) {
+						ani.enabled = true;
+				}
+				// While frozen, velocity is never rewritten, so the last value set stays in force.
+				if (freeze < 0) {
+						different = (Vector2)player.transform.position - (Vector2)transform.position;
+						// Normalised so speed is the same at any distance; at zero distance the
+						// vector stays zero.
+						different.Normalize ();
+			    if(different.x > 0){
+						// The sprite faces left by default, so moving right needs x scale -1.
+						transform.localScale = new Vector3(-1, transform.localScale.y, 1);
+				}
+				else{
+						transform.localScale = new Vector3(1, transform.localScale.y, 1);
+				}
+						transform.GetComponent<Rigidbody2D>().velocity = different * speed;
+						ani.SetBool ("isHurted", false);
+				}
+		}
+
+		/// <summary>
+		/// Frozen for 3 seconds with the animation paused.
+		/// </summary>
+		public void Freeze ()
+		{
+				freeze = 3f;
+				ani.enabled = false;
+		}
+}
