@@ -76,8 +76,10 @@ public class get_hurt : MonoBehaviour
 
 		void killself ()
 		{
-				// The level manager's count is kept in step with monsters still alive.
+				// The level manager's count is kept in step with monsters still alive; disabled so
+				// the physics steps left before the deferred destroy don't count this monster again.
 				level_manager.GetComponent<level_manager>().count--;
+				enabled = false;
 				Destroy (gameObject);
 		}
 }

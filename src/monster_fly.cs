@@ -32,7 +32,7 @@ public class monster_fly : MonoBehaviour
 				if (ani.enabled == false && freeze < 0) {
 						ani.enabled = true;
 				}
-				// While frozen, velocity is never rewritten, so the last value set stays in force.
+				// While frozen, velocity is never rewritten, so the monster stays where Freeze stopped it.
 				if (freeze < 0) {
 						different = (Vector2)player.transform.position - (Vector2)transform.position;
 						// Normalised so speed is the same at any distance; at zero distance the
@@ -56,6 +56,7 @@ public class monster_fly : MonoBehaviour
 		public void Freeze ()
 		{
 				freeze = 3f;
+				transform.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
 				ani.enabled = false;
 		}
 }

@@ -57,6 +57,8 @@ public class monster_move : MonoBehaviour
 		public void Freeze ()
 		{
 				freeze = 3f;
+				// Only x velocity is stopped, so gravity and falls still act.
+				transform.GetComponent<Rigidbody2D>().velocity = new Vector2(0, transform.GetComponent<Rigidbody2D>().velocity.y);
 				ani.enabled = false;
 		}
 }

@@ -180,9 +180,15 @@ public class Jobs
 		Assert.Equal ("0", Play.Get (state, "ice_attack(Clone)", "x"));
 		Assert.Equal ("2", Play.Get (state, "ice_attack(Clone)", "y"));
 		Play.Put ("flyer", 1, 2);
+		Play.Put ("walker", -1, 2);
 		state = Play.Feed ("1");
 		Assert.Equal ("paused", Play.Get (state, "flyer", "anim"));
-		Assert.Equal ("paused", Play.Get (Play.Feed ("140"), "flyer", "anim"));
+		Assert.Equal ("paused", Play.Get (state, "walker", "anim"));
+		string frozen = Play.Feed ("140");
+		Assert.Equal ("paused", Play.Get (frozen, "flyer", "anim"));
+		// A frozen monster stands still.
+		Assert.Equal (Play.Get (state, "flyer", "x"), Play.Get (frozen, "flyer", "x"));
+		Assert.Equal (Play.Get (state, "walker", "x"), Play.Get (frozen, "walker", "x"));
 		Assert.Null (Play.Get (Play.Feed ("20"), "flyer", "anim"));
 	}
 
