@@ -34,7 +34,7 @@ public class monster_fly : MonoBehaviour
 				}
 				// While frozen, velocity is never rewritten, so the monster stays where Freeze stopped it.
 				if (freeze < 0) {
-						different = (Vector2)player.transform.position - (Vector2)transform.position;
+						different = player.transform.position - transform.position;
 						// Normalised so speed is the same at any distance; at zero distance the
 						// vector stays zero.
 						different.Normalize ();

@@ -10,7 +10,7 @@ public class movie : MonoBehaviour {
 	private AudioSource aud;
 	// Use this for initialization
 	void Start () {
-		GetComponent<UnityEngine.UI.RawImage>().texture = MT as MovieTexture ;
+		GetComponent<UnityEngine.UI.RawImage>().texture = MT;
 		aud = GetComponent<AudioSource> ();
 		aud.clip = MT.audioClip;
 		MT.Play ();
