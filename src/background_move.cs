@@ -7,7 +7,7 @@ using UnityEngine;
 public class background_move : MonoBehaviour
 {
 		private Vector3 center;
-		private Vector3 different;
+		private Vector3 difference;
 		// Use this for initialization
 		void Start ()
 		{
@@ -16,17 +16,17 @@ public class background_move : MonoBehaviour
 		
 		void FixedUpdate ()
 		{
-				// Offset from where the camera began; e.g. camera moved +10 in x gives different.x
+				// Offset from where the camera began; e.g. camera moved +10 in x gives difference.x
 				// = -10, so "far" sits at x = 9.
-				different = center - Camera.main.transform.position;
+				difference = center - Camera.main.transform.position;
 				if (name == "far") {
-						transform.position = new Vector3 (0, 0, 10) - different * 0.9f;
+						transform.position = new Vector3 (0, 0, 10) - difference * 0.9f;
 				}
 				if (name == "mid") {
-						transform.position = new Vector3 (0, 0, 5) - different * 0.8f;
+						transform.position = new Vector3 (0, 0, 5) - difference * 0.8f;
 				}
 				if (name == "near") {
-						transform.position = new Vector3 (0, 0, 2) - different * 0.5f;
+						transform.position = new Vector3 (0, 0, 2) - difference * 0.5f;
 				}
 		}
 }

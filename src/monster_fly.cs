@@ -13,7 +13,7 @@ public class monster_fly : MonoBehaviour
 		public bool isGrounded;
 		public float freeze;
 
-		private Vector2 different;
+		private Vector2 difference;
 		private int dir;
 		// Use this for initialization
 		void Start ()
@@ -34,18 +34,18 @@ public class monster_fly : MonoBehaviour
 				}
 				// While frozen, velocity is never rewritten, so the monster stays where Freeze stopped it.
 				if (freeze < 0) {
-						different = player.transform.position - transform.position;
+						difference = player.transform.position - transform.position;
 						// Normalised so speed is the same at any distance; at zero distance the
 						// vector stays zero.
-						different.Normalize ();
-			    if(different.x > 0){
+						difference.Normalize ();
+			    if(difference.x > 0){
 						// The sprite faces left by default, so moving right needs x scale -1.
 						transform.localScale = new Vector3(-1, transform.localScale.y, 1);
 				}
 				else{
 						transform.localScale = new Vector3(1, transform.localScale.y, 1);
 				}
-						transform.GetComponent<Rigidbody2D>().velocity = different * speed;
+						transform.GetComponent<Rigidbody2D>().velocity = difference * speed;
 						ani.SetBool ("isHurted", false);
 				}
 		}
